@@ -182,7 +182,7 @@ namespace GalroRen
 			// Show the sows
 			foreach ( Sow sowIn in listSorted )
 			{
-				if (sowIn.SowEvent != Model.SOW_EVENT.DEAD_SOW) 
+				if (sowIn.SowEvent != Model.SOW_EVENT.DELETE) 
 					{
 						listBoxSows.Items.Add(sowIn.Id);
 					}
@@ -215,13 +215,13 @@ namespace GalroRen
 						sres = PenHolder.Instance.CheckSow(newSowId);
 						// An ID may be used when no sow has it or when its sow is dead. Otherwise
 						// the error names the pen that already holds it.
-						if ((sres == null) || (sres.SowEvent == Model.SOW_EVENT.DEAD_SOW))
+						if ((sres == null) || (sres.SowEvent == Model.SOW_EVENT.DELETE))
 						{
 							// Add the Sow
 							string timestamp = GeneralFunctions.CreateTimeStamp(System.DateTime.Now);
 							Sow sw = new Sow(newSowId, currentPen.Id, 
 											currentPen.NodeId, 
-											Model.SOW_EVENT.INSERTED_INTO_PEN);
+											Model.SOW_EVENT.INSERT);
 							
 
 							// Insert the sow into the table in memory
@@ -255,7 +255,7 @@ namespace GalroRen
 										
 									foreach ( Sow sowIn in sowsInPen ) 
 									{
-										if (sowIn.SowEvent != Model.SOW_EVENT.DEAD_SOW) 
+										if (sowIn.SowEvent != Model.SOW_EVENT.DELETE) 
 										{
 											listBoxSows.Items.Add(sowIn.Id);
 										}

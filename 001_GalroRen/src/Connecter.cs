@@ -473,14 +473,14 @@ namespace GalroRen
                     Hashtable allSows = XmlHolder.Instance.LoadAllSows(); //allSows contains all sows that we didn't just get from the server.
 					foreach(Model.Sow sow in toReturn)
 					{
-						if(sow.SowEvent == GalroRen.Model.SOW_EVENT.DELETED)
+						if(sow.SowEvent == Model.SOW_EVENT.DELETE)
 						{
 							PenHolder.Instance.SowList.Remove(sow.Id);
 							allSows.Remove(sow.Id);
 						}
 						else
 						{
-							sow.SowEvent = GalroRen.Model.SOW_EVENT.IDLE;
+							sow.SowEvent = Model.SOW_EVENT.NO_EVENT;
 							allSows[sow.Id] = sow;
 						}
 					}
@@ -514,14 +514,14 @@ namespace GalroRen
                 Hashtable allSows = XmlHolder.Instance.LoadAllSows(); //allSows contains all sows that we didn't just get from the server.
                 foreach (Model.Sow sow in toReturn)
                 {
-                    if (sow.SowEvent == GalroRen.Model.SOW_EVENT.DELETED)
+                    if (sow.SowEvent == Model.SOW_EVENT.DELETE)
                     {
                         PenHolder.Instance.SowList.Remove(sow.Id);
                         allSows.Remove(sow.Id);
                     }
                     else
                     {
-                        sow.SowEvent = GalroRen.Model.SOW_EVENT.IDLE;
+                        sow.SowEvent = Model.SOW_EVENT.NO_EVENT;
                         allSows[sow.Id] = sow;
                     }
                 }

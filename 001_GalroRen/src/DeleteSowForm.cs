@@ -68,7 +68,7 @@ namespace GalroRen {
             sowsInPen = PenHolder.Instance.GetAllSowsInAPen(currentPen.Id, currentPen.NodeId);
             ArrayList sortedSows = PenHolder.SortSows(sowsInPen);
             foreach (Sow sow in sortedSows) {
-                if (sow.SowEvent != SOW_EVENT.SOW_DELETE) {
+                if (sow.SowEvent != SOW_EVENT.DELETE) {
                     listBoxSows.Items.Add(sow.Id);
                 }
             }
@@ -166,7 +166,7 @@ namespace GalroRen {
                     string currentTimeStamp = GeneralFunctions.CreateTimeStamp(DateTime.Now);
                     // The sow is only marked SOW_DELETE, never removed from its collection; every
                     // list filters on this flag.
-                    deletableSow.SowEvent = SOW_EVENT.SOW_DELETE;
+                    deletableSow.SowEvent = SOW_EVENT.DELETE;
 
                     // The guard keeps the count from going below zero. The pen's timestamp and
                     // IsModified flag change only when the count is lowered.
@@ -186,7 +186,7 @@ namespace GalroRen {
                         // in showSows.
                         this.sowsInPen = PenHolder.Instance.GetAllSowsInAPen(currentPen.Id, currentPen.NodeId);
                         foreach (Sow sow in this.sowsInPen) {
-                            if (sow.SowEvent != SOW_EVENT.SOW_DELETE) {
+                            if (sow.SowEvent != SOW_EVENT.DELETE) {
                                 listBoxSows.Items.Add(sow.Id);
                             }
                         }

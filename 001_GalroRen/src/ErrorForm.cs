@@ -15,7 +15,7 @@ namespace GalroRen {
         private Exception exception;
 
         /// <summary>
-        /// e is read only for ERROR_TYPE.EXCEPTION. For other types it may be null.
+        /// e is read only for ERROR_TYPE.MAIN_CATCH_INVOKED. For other types it may be null.
         /// </summary>
         public ErrorForm(ERROR_TYPE errorType, Exception e) {
             this.errorType = errorType;
@@ -64,7 +64,7 @@ namespace GalroRen {
 
         private void DisplayError() {
             switch (errorType) {
-                case ERROR_TYPE.CONFLICTING_SYNC_DATA:
+                case ERROR_TYPE.MODIFICATION_CHECK_FAILED:
                     this.Text = "ERROR...";
                     // The enum name comes first, followed by localized lines separated by "\n".
                     labelErrorMessage.Text = errorType.ToString();
@@ -74,7 +74,7 @@ namespace GalroRen {
                     labelErrorMessage.Text += "\n";
                     labelErrorMessage.Text += LanguageHolder.Instance.ErrorForm_ErrorMessage_Label_NoChangeSentence;
                     break;
-                case ERROR_TYPE.EXCEPTION:
+                case ERROR_TYPE.MAIN_CATCH_INVOKED:
                     this.buttonOK.Text = "OK";
                     this.Text = "ERROR...";
                     labelErrorMessage.Text = errorType.ToString() + "\n";

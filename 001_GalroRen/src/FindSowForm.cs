@@ -169,7 +169,7 @@ namespace GalroRen {
                 Sow sowToFind = PenHolder.Instance.GetSow(sowId);
 
                 // A PenId of 0 or less, or the SOW_DELETE flag, counts as "not found".
-                if (sowToFind.PenId > 0 && sowToFind.SowEvent != SOW_EVENT.SOW_DELETE) {
+                if (sowToFind.PenId > 0 && sowToFind.SowEvent != SOW_EVENT.DELETE) {
                     this.labelSearchResult.Text = LanguageHolder.Instance.SowForms_Error_Label_SowExistsOnPenSentence + " " + sowToFind.PenId + ".";
                     listBoxSows.Items.Clear();
                     this.labelSowsInPen.Text = LanguageHolder.Instance.SowForms_AllSowsInPen_Label + " " + sowToFind.PenId + " :";
@@ -177,7 +177,7 @@ namespace GalroRen {
                     ArrayList sowsInPen = PenHolder.Instance.GetAllSowsInAPen(sowToFind.PenId, sowToFind.NodeId);
                     ArrayList sortedSows = PenHolder.SortSows(sowsInPen);
                     foreach (Sow sow in sortedSows) {
-                        if (sow.SowEvent != SOW_EVENT.SOW_DELETE) {
+                        if (sow.SowEvent != SOW_EVENT.DELETE) {
                             listBoxSows.Items.Add(sow.Id);
                         }
                     }
@@ -221,7 +221,7 @@ namespace GalroRen {
                 ArrayList sowsInPen = PenHolder.SortSows(PenHolder.Instance.GetAllSowsInAPen(penId, nodeId));
 
                 foreach (Sow sow in sowsInPen) {
-                    if (sow.SowEvent != SOW_EVENT.SOW_DELETE) {
+                    if (sow.SowEvent != SOW_EVENT.DELETE) {
                         listBoxSows.Items.Add(sow.Id);
                     }
                 }

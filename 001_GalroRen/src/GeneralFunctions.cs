@@ -5,7 +5,7 @@ using System.Linq;
 using System.Windows.Forms;
 using System.IO;
 using System.Reflection;
-using GalroRen.Model;
+using Model;
 
 namespace GalroRen
 {

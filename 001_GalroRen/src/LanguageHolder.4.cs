@@ -49,6 +49,7 @@ namespace GalroRen
                 
 				}  
 			}
+			reader.Close();
 		}
 	}
 }

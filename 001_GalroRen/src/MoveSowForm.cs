@@ -3,9 +3,8 @@ using System.Collections;
 using System.Drawing;
 using System.Windows.Forms;
 
-using CF = C1.CF.C1FlexGrid;
+using Pen = Model.Pen;
 using Microsoft.WindowsCE.Forms;
-using GalroRen.Holders;
 using Model;
 
 namespace GalroRen
@@ -178,7 +177,7 @@ namespace GalroRen
                 ArrayList sortedSows = PenHolder.SortSows(this.sowsInPen);
                 foreach (Sow sow in sortedSows)
                 {
-                    if (sow.SowEvent != SOW_EVENT.DESEASED)
+                    if (sow.SowEvent != SOW_EVENT.DELETE)
                     {
                         this.listBoxSows.Items.Add(sow.Id);
                     }
@@ -232,7 +231,7 @@ namespace GalroRen
                                     // move sow from pen to pen
                                     sowToMove.PenId = penTo.Id;
                                     sowToMove.NodeId = penTo.NodeId;
-                                    sowToMove.SowEvent = SOW_EVENT.MOVED;    
+                                    sowToMove.SowEvent = SOW_EVENT.UPDATE;    
                                     // One timestamp is shared by both pens and the log entry, so
                                     // they match.
                                     string timeStamp = GeneralFunctions.CreateTimeStamp(DateTime.Now);
@@ -274,7 +273,7 @@ namespace GalroRen
 
                                         foreach (Sow sow in this.sowsInPen)
                                         {
-                                            if (sow.SowEvent != SOW_EVENT.DESEASED)
+                                            if (sow.SowEvent != SOW_EVENT.DELETE)
                                             {
                                                 this.listBoxSows.Items.Add(sow.Id);
                                             }

@@ -10,6 +10,14 @@ namespace GalroRen
 		private static PenLogHolder instance;
 		private ArrayList penLogList = new ArrayList();
 
+		/// <summary>
+		/// Counts logged for a sow that changes pen; CHANGE_OUT is one sow leaving its pen.
+		/// </summary>
+		public enum PenChange
+		{
+			CHANGE_OUT = 1
+		}
+
 		#region constructor
 
 		private PenLogHolder()

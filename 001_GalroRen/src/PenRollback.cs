@@ -203,7 +203,7 @@ namespace GalroRen
 
 			Cursor.Current = Cursors.WaitCursor;
 
-			UndoPenChanges undoPenChanges = new UndoPenChanges(gridOwner, UNDO_SCENARIO.ALL_CHANGES);
+			UndoPenChanges undoPenChanges = new UndoPenChanges(gridOwner, UNDO_SCENARIO.UNDO_ALL);
 			undoPenChanges.ShowDialog();
 		
 			// This form closes once the undo dialog returns, whatever the user chose there.
@@ -257,7 +257,7 @@ namespace GalroRen
 				}
 				else
 				{
-					UndoPenChanges undoPenChanges = new UndoPenChanges(gridOwner, UNDO_SCENARIO.PEN_ACTION, pen);
+					UndoPenChanges undoPenChanges = new UndoPenChanges(gridOwner, UNDO_SCENARIO.UNDO_SINGLE_PEN, pen);
 					undoPenChanges.ShowDialog();
 		
 					Close();
@@ -293,14 +293,14 @@ namespace GalroRen
 				{
 					textBoxSowId.Text = LanguageHolder.Instance.PenRollback_PenId_TextBox_NoSuchSowSentence;
 				}
-				else if(sow.SowEvent == SOW_EVENT.NONE)
+				else if(sow.SowEvent == SOW_EVENT.NO_EVENT)
 				{
 					// A sow with no recorded event has nothing to undo.
 					textBoxSowId.Text = LanguageHolder.Instance.PenRollback_PenId_TextBox_SowNotModifiedSentence;
 				}
 				else
 				{
-					UndoPenChanges undoPenChanges = new UndoPenChanges(gridOwner, UNDO_SCENARIO.SOW_ACTION, sow);
+					UndoPenChanges undoPenChanges = new UndoPenChanges(gridOwner, UNDO_SCENARIO.UNDO_SINGLE_SOW, sow);
 					undoPenChanges.ShowDialog();
 		
 					Close();

@@ -192,7 +192,7 @@ namespace GalroRen
 
 			foreach (Sow altSow in PenHolder.Instance.SowList.Values)
 			{
-				if (altSow.SowEvent != SOW_EVENT.NIL)
+				if (altSow.SowEvent != SOW_EVENT.NO_EVENT)
 				{
 					noOfAlteredSows++;
 				}
@@ -370,7 +370,7 @@ namespace GalroRen
 
 				switch (this.scenario)
 				{
-					case UNDO_SCENARIO.ALL:
+					case UNDO_SCENARIO.UNDO_ALL:
 
 						// Undoing everything replaces both lists with the saved data and drops
 						// every pen log.
@@ -383,7 +383,7 @@ namespace GalroRen
 
 						break;
 
-					case UNDO_SCENARIO.PEN:
+					case UNDO_SCENARIO.UNDO_SINGLE_PEN:
 
 						if (CheckPenLogsAndReplacePens())
 						{
@@ -397,12 +397,12 @@ namespace GalroRen
 						}
 						else
 						{
-							ErrorForm penErrorForm = new ErrorForm(ERROR_TYPE.RESET_ALL_CHANGES_FAILED, null);
+							ErrorForm penErrorForm = new ErrorForm(ERROR_TYPE.OBJECT_RESET_FAILURE, null);
 							penErrorForm.ShowDialog();
 						}
 						break;
 
-					case UNDO_SCENARIO.SOW:
+					case UNDO_SCENARIO.UNDO_SINGLE_SOW:
 
 						if (CheckPenLogsAndReplaceSows())
 						{
@@ -422,7 +422,7 @@ namespace GalroRen
 						}
 						else
 						{
-							ErrorForm sowErrorForm = new ErrorForm(ERROR_TYPE.RESET_ALL_CHANGES_FAILED, null);
+							ErrorForm sowErrorForm = new ErrorForm(ERROR_TYPE.OBJECT_RESET_FAILURE, null);
 							sowErrorForm.ShowDialog();
 						}
 						break;
@@ -439,7 +439,7 @@ namespace GalroRen
 			}
 			catch (Exception exp)
 			{
-				ErrorForm errorForm = new ErrorForm(ERROR_TYPE.RESET_ALL_CHANGES_FAILED, exp);
+				ErrorForm errorForm = new ErrorForm(ERROR_TYPE.OBJECT_RESET_FAILURE, exp);
 				errorForm.ShowDialog();
 			}
 		}
@@ -701,7 +701,7 @@ namespace GalroRen
 			}
 			catch (Exception exp)
 			{
-				ErrorForm errorForm = new ErrorForm(ERROR_TYPE.COMPARE_DATA_FAILED, exp);
+				ErrorForm errorForm = new ErrorForm(ERROR_TYPE.MODIFICATION_CHECK_FAILED, exp);
 				errorForm.ShowDialog();
 			}
 		}
