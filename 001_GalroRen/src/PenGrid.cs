@@ -726,6 +726,7 @@ namespace GalroRen
                             default:
                                 break;
                         }
+                        i++;
                     }
                     // j starts again at the first pen row for the key column.
                     j = 1;
@@ -937,6 +938,7 @@ namespace GalroRen
                             default:
                                 break;
                         }
+                        i++;
                     }
                     // j starts again at the first pen column for the key row.
                     j = 1;
@@ -1286,6 +1288,7 @@ public void updateGrid()
                             default:
                                 break;
                         }
+                        i++;
                     }
                     // This writes the keys again after updateGrid refills the data, in the same
                     // way as ShowData.
@@ -1496,6 +1499,7 @@ public void updateGrid()
                             default:
                                 break;
                         }
+                        i++;
                     }
                     j = 1;
                     foreach (Pen pen in pensToShow)

@@ -91,6 +91,15 @@ namespace GalroRen
 			set{SetSetting("OldDataToSend", value.ToString());}
 		}
 
+		/// <summary>
+		/// Whether the password is checked at logon.
+		/// </summary>
+		public bool PasswordVerificationIsOn
+		{
+			get{return Convert.ToBoolean(GetSetting("PasswordVerificationIsOn"));}
+			set{SetSetting("PasswordVerificationIsOn", value.ToString());}
+		}
+
 		public ArrayList LoadetProfileSettings
 		{
 			get{return loadetProfileSettings;}

@@ -6,7 +6,7 @@ namespace GalroRen.Tests
 {
 	/// <summary>
 	/// Keeps the files beside the program as they were before a test and puts them back after it;
-	/// Restart makes the holders read their files again, as a new start of the program does.
+	/// Restart runs the program's start-up again, with the holders reading their files anew.
 	/// </summary>
 	public class StoredFiles : IDisposable
 	{
@@ -33,9 +33,7 @@ namespace GalroRen.Tests
 		public static void Restart()
 		{
 			typeof(XmlHolder).GetField("instance", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
-			LanguageHolder.Instance.StartHolder(Path("Language.xml"), Path("LoginLanguage.xml"));
-			AttributeColumnHolder.Instance.StartHolder();
-			ProfileHolder.Instance.StartHolder();
+			Program.StartUp();
 		}
 
 		public void Dispose()
