@@ -203,16 +203,6 @@ namespace C1.Win.C1FlexGrid
 				set(fallback);
 		}
 
-		/// <summary>
-		/// The typed text is the cell's new value, as a string.
-		/// </summary>
-		protected override void OnCellParsing(DataGridViewCellParsingEventArgs e)
-		{
-			e.Value = Convert.ToString(e.Value);
-			e.ParsingApplied = true;
-			base.OnCellParsing(e);
-		}
-
 		protected override void OnCellBeginEdit(DataGridViewCellCancelEventArgs e)
 		{
 			valueBeforeEdit = this[e.RowIndex, e.ColumnIndex];
@@ -224,6 +214,18 @@ namespace C1.Win.C1FlexGrid
 			base.OnCellEndEdit(e);
 			if (Convert.ToString(valueBeforeEdit) != Convert.ToString(this[e.RowIndex, e.ColumnIndex]))
 				OnCellChanged(e.RowIndex, e.ColumnIndex);
+		}
+	}
+
+	/// <summary>
+	/// A cell whose typed text is its new value, as a string, whatever it held before.
+	/// </summary>
+	internal class TextCell : DataGridViewTextBoxCell
+	{
+		public override object ParseFormattedValue(object formattedValue, DataGridViewCellStyle cellStyle,
+			System.ComponentModel.TypeConverter formattedValueTypeConverter, System.ComponentModel.TypeConverter valueTypeConverter)
+		{
+			return Convert.ToString(formattedValue);
 		}
 	}
 
@@ -311,7 +313,11 @@ namespace C1.Win.C1FlexGrid
 			get { return grid.ColumnCount; }
 			set
 			{
-				grid.ColumnCount = value;
+				DataGridViewColumnCollection columns = ((DataGridView)grid).Columns;
+				while (columns.Count < value)
+					columns.Add(new DataGridViewColumn(new TextCell()));
+				while (columns.Count > value)
+					columns.RemoveAt(columns.Count - 1);
 				grid.LayOutFixedCells();
 			}
 		}

@@ -22,6 +22,7 @@ namespace GalroRen.Tests
 				else
 					File.Delete(Path(name) + ".keep");
 			}
+			GeneralFunctions.IsConnected = false;
 			Restart();
 		}
 
@@ -36,7 +37,7 @@ namespace GalroRen.Tests
 			Program.StartUp();
 		}
 
-		public void Dispose()
+		public virtual void Dispose()
 		{
 			foreach (string name in Names)
 			{
