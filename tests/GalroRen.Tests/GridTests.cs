@@ -51,6 +51,23 @@ namespace GalroRen.Tests
 				.Invoke(grid, new object[] { new MouseEventArgs(MouseButtons.Left, 1, x, y, 0) });
 		}
 
+		/// <summary>
+		/// Selects a cell in the pen's column and clicks into the table, which makes it the pen
+		/// the dialogs work on.
+		/// </summary>
+		protected void ChoosePen(int col)
+		{
+			DataGridView view = grid;
+			view.CurrentCell = view.Rows[1].Cells[col];
+			ClickAt(grid.Cols[0].Width + 5, grid.Rows.DefaultSize + 5);
+		}
+
+		protected void ChooseSection(int section)
+		{
+			Ui.OnDialog<SectionChoice>(d => Ui.Get<ComboBox>(d, "comboBox").SelectedIndex = section - 1);
+			Ui.Click(penGrid, "menuItemSection");
+		}
+
 		protected Pen PenInColumn(int col)
 		{
 			return PenHolder.Instance.GetPen(((GridKey)grid.GetData(0, col)).UID);
