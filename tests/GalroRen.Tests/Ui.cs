@@ -73,6 +73,11 @@ namespace GalroRen.Tests
 		public static readonly string Data = Path.Combine(Here, "serverdata");
 		private static bool started;
 
+		public static string Read(string dataFile)
+		{
+			return File.ReadAllText(Path.Combine(Data, dataFile));
+		}
+
 		public static void Start()
 		{
 			foreach (string file in Directory.GetFiles(Path.Combine(Here, "data"), "*", SearchOption.AllDirectories))
