@@ -33,6 +33,14 @@ namespace GalroRen.Tests
 		}
 
 		/// <summary>
+		/// Raises a control's event as the framework does, e.g. "OnLostFocus".
+		/// </summary>
+		public static void Raise(Control control, string onEvent)
+		{
+			typeof(Control).GetMethod(onEvent, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(control, new object[] { EventArgs.Empty });
+		}
+
+		/// <summary>
 		/// The next dialog of type T that opens is handed to act, then closed.
 		/// </summary>
 		public static void OnDialog<T>(Action<T> act) where T : Form
