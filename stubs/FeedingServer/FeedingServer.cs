@@ -17,6 +17,9 @@ namespace FeedingServer
 	public class Program
 	{
 		private static string dataFolder;
+		// Connections are served side by side (a client may leave one open); the data files are
+		// read and written one at a time.
+		private static readonly object dataLock = new object();
 
 		public static void Main(string[] args)
 		{
@@ -42,20 +45,17 @@ namespace FeedingServer
 				BinaryWriter writer = new BinaryWriter(stream);
 				string command = reader.ReadString();
 				Console.WriteLine("Command: " + command);
-				lock (typeof(Program))
+				switch (command)
 				{
-					switch (command)
-					{
-						case "StartPDA": StartPDA(reader, writer); break;
-						case "CheckIPAddress": writer.Write("CheckIPAddress_OK"); break;
-						case "UpdatePens": Receive(reader, writer, "UpdatePens_OK", "NoPens", "EndOfPens", UpdatePen); break;
-						case "UpdatePenLogs": Receive(reader, writer, "UpdatePenLogs_OK", "NoPenLogs", "EndOfPenLogs",
-							record => File.AppendAllText(DataFile("penlogs.txt"), record + Environment.NewLine)); break;
-						case "UpdateSows": Receive(reader, writer, "UpdateSows_OK", "NoSows", "EndOfSows", UpdateSow); break;
-						case "GetAllLanguages": GetAllLanguages(reader, writer); break;
-						case "GetLanguage": GetLanguage(reader, writer); break;
-						default: writer.Write("UnknownCommand"); break;
-					}
+					case "StartPDA": StartPDA(reader, writer); break;
+					case "CheckIPAddress": writer.Write("CheckIPAddress_OK"); break;
+					case "UpdatePens": Receive(reader, writer, "UpdatePens_OK", "NoPens", "EndOfPens", UpdatePen); break;
+					case "UpdatePenLogs": Receive(reader, writer, "UpdatePenLogs_OK", "NoPenLogs", "EndOfPenLogs",
+						record => File.AppendAllText(DataFile("penlogs.txt"), record + Environment.NewLine)); break;
+					case "UpdateSows": Receive(reader, writer, "UpdateSows_OK", "NoSows", "EndOfSows", UpdateSow); break;
+					case "GetAllLanguages": GetAllLanguages(reader, writer); break;
+					case "GetLanguage": GetLanguage(reader, writer); break;
+					default: writer.Write("UnknownCommand"); break;
 				}
 			}
 			catch (Exception e)
@@ -75,9 +75,12 @@ namespace FeedingServer
 			string users, pens, sows;
 			try
 			{
-				users = Read("users.txt");
-				pens = Read("pens.txt");
-				sows = Read("sows.txt");
+				lock (dataLock)
+				{
+					users = Read("users.txt");
+					pens = Read("pens.txt");
+					sows = Read("sows.txt");
+				}
 			}
 			catch (IOException)
 			{
@@ -105,7 +108,8 @@ namespace FeedingServer
 			while (record != noData && record != end)
 			{
 				Console.WriteLine("Record: " + record);
-				apply(record);
+				lock (dataLock)
+					apply(record);
 				writer.Write("ReceivedOK");
 				record = reader.ReadString();
 			}

@@ -9,28 +9,21 @@ namespace GalroRen.Tests
 	/// <summary>
 	/// The grid as a user reaches it: logged on against the server stand-in.
 	/// </summary>
-	public class GridScreen : StoredFiles
+	public class GridScreen : LoginScreen
 	{
-		protected Login login;
 		protected PenGrid penGrid;
 		protected C1FlexGrid grid;
 
 		public GridScreen()
 		{
-			Server.Start();
-			login = new Login();
-			login.Show();
-			Ui.Type(login, "textBoxUser", "supervisor");
-			Ui.Type(login, "textBoxPassword", "0000");
-			Ui.Click(login, "buttonLogon");
-			penGrid = Ui.Open<PenGrid>();
-			grid = Ui.Get<C1FlexGrid>(penGrid, "grid");
+			LogOn("supervisor", "0000");
+			FindGrid();
 		}
 
-		public override void Dispose()
+		protected void FindGrid()
 		{
-			Ui.CloseAll();
-			base.Dispose();
+			penGrid = Ui.Open<PenGrid>();
+			grid = Ui.Get<C1FlexGrid>(penGrid, "grid");
 		}
 
 		/// <summary>

@@ -5,11 +5,14 @@ using Xunit;
 
 namespace GalroRen.Tests
 {
-	public class LoginTests : StoredFiles
+	/// <summary>
+	/// The Login screen as the program shows it at start, with the server stand-in running.
+	/// </summary>
+	public class LoginScreen : StoredFiles
 	{
-		private Login login;
+		protected Login login;
 
-		public LoginTests()
+		public LoginScreen()
 		{
 			Server.Start();
 			login = new Login();
@@ -22,13 +25,16 @@ namespace GalroRen.Tests
 			base.Dispose();
 		}
 
-		private void LogOn(string user, string password)
+		protected void LogOn(string user, string password)
 		{
 			Ui.Type(login, "textBoxUser", user);
 			Ui.Type(login, "textBoxPassword", password);
 			Ui.Click(login, "buttonLogon");
 		}
+	}
 
+	public class LoginTests : LoginScreen
+	{
 		[Fact]
 		public void StartUpLoadsTheTextsSettingsProfilesAndStoredData()
 		{

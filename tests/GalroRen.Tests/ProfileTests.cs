@@ -58,8 +58,7 @@ namespace GalroRen.Tests
 			Ui.Type(login, "textBoxUser", "supervisor");
 			Ui.Type(login, "textBoxPassword", "0000");
 			Ui.Click(login, "menuItemShowPenData");
-			penGrid = Ui.Open<PenGrid>();
-			grid = Ui.Get<C1.Win.C1FlexGrid.C1FlexGrid>(penGrid, "grid");
+			FindGrid();
 			Assert.Equal("V", grid[0, 0]);
 			Assert.Equal("Finisher 1", grid[1, 2]);
 			Assert.Equal("Mix", grid[0, 3]);

@@ -5,30 +5,8 @@ using Xunit;
 
 namespace GalroRen.Tests
 {
-	public class SetupTests : StoredFiles
+	public class SetupTests : LoginScreen
 	{
-		private Login login;
-
-		public SetupTests()
-		{
-			Server.Start();
-			login = new Login();
-			login.Show();
-		}
-
-		public override void Dispose()
-		{
-			Ui.CloseAll();
-			base.Dispose();
-		}
-
-		private void LogOn(string user, string password)
-		{
-			Ui.Type(login, "textBoxUser", user);
-			Ui.Type(login, "textBoxPassword", password);
-			Ui.Click(login, "buttonLogon");
-		}
-
 		private string SetIPAddress(params string[] parts)
 		{
 			string info = null;
