@@ -485,6 +485,11 @@ namespace GalroRen
 								// CalculateNewWeight reads the current count.
 								this.CalculateNewWeight(movedToPen, penLog, true);
 								movedToPen.NoOfPigs -= penLog.NoOfMoved;
+
+								if (!alteredPens.Contains(movedToPen))
+								{
+									alteredPens.Add(movedToPen);
+								}
 							}
 
 							pen = PenHolder.Instance.GetPen(penLog.PenId, penLog.MovedFromNodeId).clone();
@@ -501,16 +506,11 @@ namespace GalroRen
 
 							this.CalculateNewWeight(pen, penLog, false);
 							pen.NoOfPigs += penLog.NoOfMoved;
-						}
 
-						if (!alteredPens.Contains(movedToPen))
-						{
-							alteredPens.Add(movedToPen);
-						}
-
-						if (!alteredPens.Contains(pen))
-						{
-							alteredPens.Add(pen);
+							if (!alteredPens.Contains(pen))
+							{
+								alteredPens.Add(pen);
+							}
 						}
 					}
 

@@ -70,6 +70,27 @@ namespace GalroRen.Tests
 		}
 
 		[Fact]
+		public void UndoOfAPenWithDeadPigsGivesBackItsSavedCount()
+		{
+			ChoosePen(2);
+			Ui.OnDialog<DeadPigForm>(d =>
+			{
+				Ui.Type(d, "textBoxNumOfPigs", "2");
+				Ui.Type(d, "textBoxWeight", "10");
+				Ui.Click(d, "buttonRemovePigs");
+			});
+			Ui.Click(penGrid, "menuItemDeadPig");
+			Assert.Equal(30, PenInColumn(2).NoOfPigs);
+
+			// An error dialog, if the undo fails, is closed so that the test fails rather than hangs.
+			Ui.OnDialog<ErrorForm>(e => { });
+			Undo("buttonDeleteSinglePenOK", "textBoxPenId", "102");
+			Assert.Equal(32, PenInColumn(2).NoOfPigs);
+			Assert.Empty(PenLogHolder.Instance.PenLogList);
+			Assert.False(Ui.Get<MenuItem>(penGrid, "menuItemUndo").Enabled);
+		}
+
+		[Fact]
 		public void UndoOnePenOrOneSowLeavesTheOtherChanges()
 		{
 			TypeInto(6, 1, "20");
