@@ -99,7 +99,7 @@ namespace GalroRen
 			// buttonAddSow
 			// 
 			this.buttonAddSow.Location = new System.Drawing.Point(128, 88);
-			this.buttonAddSow.Size = new System.Drawing.Size(96, 20);
+			this.buttonAddSow.Size = new System.Drawing.Size(96, 22);
 			this.buttonAddSow.Click += new System.EventHandler(this.ButtonAddSow_Click);
 			// 
 			// textBoxSowId

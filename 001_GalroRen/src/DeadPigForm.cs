@@ -159,7 +159,7 @@ namespace GalroRen
             // buttonRemovePigs
             // 
             this.buttonRemovePigs.Location = new System.Drawing.Point(72, 152);
-            this.buttonRemovePigs.Size = new System.Drawing.Size(96, 20);
+            this.buttonRemovePigs.Size = new System.Drawing.Size(96, 22);
             this.buttonRemovePigs.Click += new System.EventHandler(this.RemovePigsButton_Click);
             // 
             // textBoxWeight

@@ -98,7 +98,7 @@ namespace GalroRen {
             // buttonDeleteSow
             // 
             this.buttonDeleteSow.Location = new System.Drawing.Point(128, 56);
-            this.buttonDeleteSow.Size = new System.Drawing.Size(96, 20);
+            this.buttonDeleteSow.Size = new System.Drawing.Size(96, 22);
             this.buttonDeleteSow.Click += new System.EventHandler(this.ButtonDeleteSow_Click);
             // 
             // labelSowsInPen

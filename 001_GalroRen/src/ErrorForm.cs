@@ -47,7 +47,7 @@ namespace GalroRen {
             // buttonOK
             // 
             this.buttonOK.Location = new System.Drawing.Point(88, 208);
-            this.buttonOK.Size = new System.Drawing.Size(64, 20);
+            this.buttonOK.Size = new System.Drawing.Size(64, 22);
             this.buttonOK.Click += new System.EventHandler(this.ButtonOK_Click);
             // 
             // labelErrorMessage

@@ -76,7 +76,7 @@ namespace GalroRen {
             // buttonFindSow
             // 
             this.buttonFindSow.Location = new System.Drawing.Point(128, 32);
-            this.buttonFindSow.Size = new System.Drawing.Size(96, 20);
+            this.buttonFindSow.Size = new System.Drawing.Size(96, 22);
             this.buttonFindSow.Click += new System.EventHandler(this.ButtonFindSow_Click);
             // 
             // textBoxSowId
@@ -131,7 +131,7 @@ namespace GalroRen {
             // buttonShowSows
             // 
             this.buttonShowSows.Location = new System.Drawing.Point(128, 112);
-            this.buttonShowSows.Size = new System.Drawing.Size(96, 20);
+            this.buttonShowSows.Size = new System.Drawing.Size(96, 22);
             this.buttonShowSows.Click += new System.EventHandler(this.ButtonShowSows_Click);
             // 
             // labelFindSowViaPen

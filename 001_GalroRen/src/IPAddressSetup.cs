@@ -127,7 +127,7 @@ namespace GalroRen
 			// buttonOK
 			// 
 			this.buttonOK.Location = new System.Drawing.Point(80, 136);
-			this.buttonOK.Size = new System.Drawing.Size(80, 20);
+			this.buttonOK.Size = new System.Drawing.Size(80, 22);
 			this.buttonOK.Click += new System.EventHandler(this.ButtonOK_Click);
 			// 
 			// labelDelimiter3

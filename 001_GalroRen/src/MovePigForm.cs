@@ -133,7 +133,7 @@ namespace GalroRen
 			// buttonShowDataTarget
 			// 
 			this.buttonShowDataTarget.Location = new System.Drawing.Point(136, 152);
-			this.buttonShowDataTarget.Size = new System.Drawing.Size(88, 20);
+			this.buttonShowDataTarget.Size = new System.Drawing.Size(88, 22);
 			this.buttonShowDataTarget.Click += new System.EventHandler(this.ShowDataTarget_Click);
 			// 
 			// labelFootResource
@@ -179,7 +179,7 @@ namespace GalroRen
 			// 
 			this.buttonMovePigs.Enabled = false;
 			this.buttonMovePigs.Location = new System.Drawing.Point(72, 232);
-			this.buttonMovePigs.Size = new System.Drawing.Size(96, 20);
+			this.buttonMovePigs.Size = new System.Drawing.Size(96, 22);
 			this.buttonMovePigs.Click += new System.EventHandler(this.ButtonMovePigs_Click);
 			// 
 			// textBoxWeight

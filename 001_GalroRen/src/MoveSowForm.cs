@@ -93,7 +93,7 @@ namespace GalroRen
             // buttonMoveSow
             // 
             this.buttonMoveSow.Location = new System.Drawing.Point(128, 128);
-            this.buttonMoveSow.Size = new System.Drawing.Size(96, 20);
+            this.buttonMoveSow.Size = new System.Drawing.Size(96, 22);
             this.buttonMoveSow.Click += new System.EventHandler(this.ButtonMoveSow_Click);
             // 
             // labelSowsInPen

@@ -108,7 +108,7 @@ namespace GalroRen
 			// buttonDeleteAllOK
 			// 
 			this.buttonDeleteAllOK.Location = new System.Drawing.Point(80, 232);
-			this.buttonDeleteAllOK.Size = new System.Drawing.Size(80, 20);
+			this.buttonDeleteAllOK.Size = new System.Drawing.Size(80, 22);
 			this.buttonDeleteAllOK.Click += new System.EventHandler(this.ButtonDeleteAllOK_Click);
 			// 
 			// labelQuestion
@@ -137,13 +137,13 @@ namespace GalroRen
 			// buttonDeleteSinglePenOK
 			// 
 			this.buttonDeleteSinglePenOK.Location = new System.Drawing.Point(144, 64);
-			this.buttonDeleteSinglePenOK.Size = new System.Drawing.Size(88, 20);
+			this.buttonDeleteSinglePenOK.Size = new System.Drawing.Size(88, 22);
 			this.buttonDeleteSinglePenOK.Click += new System.EventHandler(this.ButtonDeleteSinglePenOK_Click);
 			// 
 			// buttonDeleteSingleSowOK
 			// 
 			this.buttonDeleteSingleSowOK.Location = new System.Drawing.Point(152, 152);
-			this.buttonDeleteSingleSowOK.Size = new System.Drawing.Size(80, 20);
+			this.buttonDeleteSingleSowOK.Size = new System.Drawing.Size(80, 22);
 			this.buttonDeleteSingleSowOK.Click += new System.EventHandler(this.ButtonDeleteSingleSowOK_Click);
 			// 
 			// textBoxSowId

@@ -48,7 +48,7 @@ namespace GalroRen
 			// buttonOK
 			// 
 			this.buttonOK.Location = new System.Drawing.Point(40, 80);
-			this.buttonOK.Size = new System.Drawing.Size(64, 20);
+			this.buttonOK.Size = new System.Drawing.Size(64, 22);
 			this.buttonOK.Click += new System.EventHandler(this.ButtonOK_Click);
 			// 
 			// labelQuestion
@@ -72,7 +72,7 @@ namespace GalroRen
 			// buttonNotOk
 			// 
 			this.buttonNotOk.Location = new System.Drawing.Point(136, 80);
-			this.buttonNotOk.Size = new System.Drawing.Size(64, 20);
+			this.buttonNotOk.Size = new System.Drawing.Size(64, 22);
 			this.buttonNotOk.Click += new System.EventHandler(this.ButtonNotOk_Click);
 			// 
 			// SendPenData
@@ -301,7 +301,7 @@ namespace GalroRen
 			// buttonOK
 			// 
 			this.buttonOK.Location = new System.Drawing.Point(32, 144);
-			this.buttonOK.Size = new System.Drawing.Size(64, 20);
+			this.buttonOK.Size = new System.Drawing.Size(64, 22);
 			this.buttonOK.Click += new System.EventHandler(this.ButtonOK_Click);
 			// 
 			// labelQuestion
@@ -314,7 +314,7 @@ namespace GalroRen
 			// buttonNotOk
 			// 
 			this.buttonNotOk.Location = new System.Drawing.Point(144, 144);
-			this.buttonNotOk.Size = new System.Drawing.Size(64, 20);
+			this.buttonNotOk.Size = new System.Drawing.Size(64, 22);
 			this.buttonNotOk.Click += new System.EventHandler(this.ButtonNotOk_Click);
 			// 
 			// UndoPenChanges
