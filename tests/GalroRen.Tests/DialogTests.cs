@@ -12,14 +12,7 @@ namespace GalroRen.Tests
 		[Fact]
 		public void DeadPigsLowerThePensCountAndAreLogged()
 		{
-			ChoosePen(1);
-			Ui.OnDialog<DeadPigForm>(d =>
-			{
-				Ui.Type(d, "textBoxNumOfPigs", "1");
-				Ui.Type(d, "textBoxWeight", "9.5");
-				Ui.Click(d, "buttonRemovePigs");
-			});
-			Ui.Click(penGrid, "menuItemDeadPig");
+			ReportDeadPigs(1, "1", "9.5");
 			Assert.Equal(30, PenInColumn(1).NoOfPigs);
 			PenLog log = (PenLog)Assert.Single(PenLogHolder.Instance.PenLogList);
 			Assert.Equal(new object[] { 101, 1, 9.5 }, new object[] { log.PenId, log.NoOfDead, log.AvgWeightDead });

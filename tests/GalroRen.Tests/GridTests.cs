@@ -61,6 +61,18 @@ namespace GalroRen.Tests
 			Ui.Click(penGrid, "menuItemSection");
 		}
 
+		protected void ReportDeadPigs(int col, string count, string weight)
+		{
+			ChoosePen(col);
+			Ui.OnDialog<DeadPigForm>(d =>
+			{
+				Ui.Type(d, "textBoxNumOfPigs", count);
+				Ui.Type(d, "textBoxWeight", weight);
+				Ui.Click(d, "buttonRemovePigs");
+			});
+			Ui.Click(penGrid, "menuItemDeadPig");
+		}
+
 		protected Pen PenInColumn(int col)
 		{
 			return PenHolder.Instance.GetPen(((GridKey)grid.GetData(0, col)).UID);

@@ -72,14 +72,7 @@ namespace GalroRen.Tests
 		[Fact]
 		public void UndoOfAPenWithDeadPigsGivesBackItsSavedCount()
 		{
-			ChoosePen(2);
-			Ui.OnDialog<DeadPigForm>(d =>
-			{
-				Ui.Type(d, "textBoxNumOfPigs", "2");
-				Ui.Type(d, "textBoxWeight", "10");
-				Ui.Click(d, "buttonRemovePigs");
-			});
-			Ui.Click(penGrid, "menuItemDeadPig");
+			ReportDeadPigs(2, "2", "10");
 			Assert.Equal(30, PenInColumn(2).NoOfPigs);
 
 			// An error dialog, if the undo fails, is closed so that the test fails rather than hangs.
