@@ -2618,8 +2618,8 @@ public void updateGrid()
 
 
         /// <summary>
-        /// This runs on MouseDown, before the grid moves its selection. RowSel and ColSel may
-        /// therefore still point at the cell that was selected before the click.
+        /// This runs on MouseDown, before the grid moves its selection. It therefore takes the
+        /// pen from the cell under the click, not from RowSel and ColSel.
         /// </summary>
         private void GridCell_Click(object sender, MouseEventArgs e)
         {
@@ -2658,23 +2658,22 @@ public void updateGrid()
                         // keyboard_EnabledChanged.
                         this.ChangeGridSizeAndShowKeyboard(true);
 
-                        // The pen under the current selection becomes the active pen. The Dead
+                        // The pen under the click becomes the active pen. The Dead
                         // Pig, Move Pig and Sow dialogs receive its UID.
+                        HitTestInfo hit = grid.HitTest(e.X, e.Y);
                         if (currentGridOrientation)
                         {
-                            // RowSel and ColSel are read here as they stand. The cast needs the
-                            // key cell of that row or column to hold a GridKey. A selection on the
-                            // header row or column would not have one, and the catch below would
-                            // then rename the title.
-                            Row penRow = grid.Rows[grid.RowSel];
-                            // In horizontal mode the pen's key is in column 0 of the selected row.
+                            // The cast needs the key cell of the clicked row or column to hold a
+                            // GridKey.
+                            Row penRow = grid.Rows[hit.Row];
+                            // In horizontal mode the pen's key is in column 0 of the clicked row.
                             currentChosenPenUId = ((GridKey)grid.GetData(penRow.Index, 0)).UID;
                         }
                         else
                         {
-                            // In vertical mode the pen column is ColSel.
-                            Column penColumn = grid.Cols[grid.ColSel];
-                            // In vertical mode the key sits in row 0 of the selected column.
+                            // In vertical mode the pen column is the clicked column.
+                            Column penColumn = grid.Cols[hit.Column];
+                            // In vertical mode the key sits in row 0 of the clicked column.
                             currentChosenPenUId = ((GridKey)grid.GetData(0, penColumn.Index)).UID;
                         }
 

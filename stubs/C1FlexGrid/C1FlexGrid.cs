@@ -102,6 +102,15 @@ namespace C1.Win.C1FlexGrid
 		}
 
 		/// <summary>
+		/// The cell at a point of the grid, -1 where there is none.
+		/// </summary>
+		public new C1.Win.C1FlexGrid.HitTestInfo HitTest(int x, int y)
+		{
+			DataGridView.HitTestInfo hit = base.HitTest(x, y);
+			return new C1.Win.C1FlexGrid.HitTestInfo(hit.RowIndex, hit.ColumnIndex);
+		}
+
+		/// <summary>
 		/// Makes the columns from first to last as wide as their widest text, plus extra.
 		/// </summary>
 		public void AutoSizeCols(int first, int last, int extra)
@@ -215,6 +224,18 @@ namespace C1.Win.C1FlexGrid
 			if (Convert.ToString(valueBeforeEdit) != Convert.ToString(this[e.RowIndex, e.ColumnIndex]))
 				OnCellChanged(e.RowIndex, e.ColumnIndex);
 		}
+	}
+
+	public class HitTestInfo
+	{
+		public HitTestInfo(int row, int column)
+		{
+			Row = row;
+			Column = column;
+		}
+
+		public int Row { get; private set; }
+		public int Column { get; private set; }
 	}
 
 	/// <summary>

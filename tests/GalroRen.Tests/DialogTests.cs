@@ -19,6 +19,18 @@ namespace GalroRen.Tests
 		}
 
 		[Fact]
+		public void ARightClickOnAnotherPensCellOpensTheDialogForThatPen()
+		{
+			ChoosePen(3);
+			System.Drawing.Rectangle cell = ((DataGridView)grid).GetCellDisplayRectangle(1, 6, false);
+			ClickAt(cell.Right - 5, cell.Y + 5, MouseButtons.Right);
+			string shown = null;
+			Ui.OnDialog<DeadPigForm>(d => shown = Ui.Get<Label>(d, "labelPen").Text + Ui.Get<Label>(d, "labelResourceData").Text);
+			Ui.Click(penGrid, "menuItemDeadPig");
+			Assert.Equal("Pen: 101: 31\n: 9.5 kg", shown);
+		}
+
+		[Fact]
 		public void MovedPigsLeaveOnePenForAnother()
 		{
 			ChoosePen(1);

@@ -38,21 +38,22 @@ namespace GalroRen.Tests
 			view.EndEdit();
 		}
 
-		protected void ClickAt(int x, int y)
+		protected void ClickAt(int x, int y, MouseButtons button = MouseButtons.Left)
 		{
 			typeof(Control).GetMethod("OnMouseDown", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
-				.Invoke(grid, new object[] { new MouseEventArgs(MouseButtons.Left, 1, x, y, 0) });
+				.Invoke(grid, new object[] { new MouseEventArgs(button, 1, x, y, 0) });
 		}
 
 		/// <summary>
-		/// Selects a cell in the pen's column and clicks into the table, which makes it the pen
-		/// the dialogs work on.
+		/// Selects a cell in the pen's column and clicks on it, which makes it the pen the
+		/// dialogs work on.
 		/// </summary>
 		protected void ChoosePen(int col)
 		{
 			DataGridView view = grid;
 			view.CurrentCell = view.Rows[1].Cells[col];
-			ClickAt(grid.Cols[0].Width + 5, grid.Rows.DefaultSize + 5);
+			System.Drawing.Rectangle cell = view.GetCellDisplayRectangle(col, 1, false);
+			ClickAt(cell.Right - 5, cell.Y + 5);
 		}
 
 		protected void ChooseSection(int section)
