@@ -126,7 +126,7 @@ namespace GalroRen
             // 
             this.labelPen.Font = new System.Drawing.Font("Microsoft Sans Serif", 9.75F, System.Drawing.FontStyle.Bold);
             this.labelPen.Location = new System.Drawing.Point(8, 8);
-            this.labelPen.Size = new System.Drawing.Size(56, 20);
+            this.labelPen.Size = new System.Drawing.Size(80, 20);
             // 
             // mainMenu
             // 
@@ -186,8 +186,8 @@ namespace GalroRen
             // labelPcid
             // 
             this.labelPcid.Font = new System.Drawing.Font("Microsoft Sans Serif", 9.75F, System.Drawing.FontStyle.Bold);
-            this.labelPcid.Location = new System.Drawing.Point(72, 8);
-            this.labelPcid.Size = new System.Drawing.Size(64, 20);
+            this.labelPcid.Location = new System.Drawing.Point(96, 8);
+            this.labelPcid.Size = new System.Drawing.Size(80, 20);
             // DeadPigForm
             // 
             this.ControlBox = false;

@@ -126,14 +126,14 @@ namespace GalroRen {
             // labelPcid
             // 
             this.labelPcid.Font = new System.Drawing.Font("Microsoft Sans Serif", 9.75F, System.Drawing.FontStyle.Bold);
-            this.labelPcid.Location = new System.Drawing.Point(72, 16);
-            this.labelPcid.Size = new System.Drawing.Size(64, 20);
+            this.labelPcid.Location = new System.Drawing.Point(96, 16);
+            this.labelPcid.Size = new System.Drawing.Size(80, 20);
             // 
             // labelPen
             // 
             this.labelPen.Font = new System.Drawing.Font("Microsoft Sans Serif", 9.75F, System.Drawing.FontStyle.Bold);
             this.labelPen.Location = new System.Drawing.Point(8, 16);
-            this.labelPen.Size = new System.Drawing.Size(48, 20);
+            this.labelPen.Size = new System.Drawing.Size(80, 20);
             // 
             // DeleteSowForm
             // 

@@ -119,7 +119,7 @@ namespace GalroRen
 			// 
 			this.labelPenResource.Font = new System.Drawing.Font("Microsoft Sans Serif", 9.75F, System.Drawing.FontStyle.Bold);
 			this.labelPenResource.Location = new System.Drawing.Point(8, 8);
-			this.labelPenResource.Size = new System.Drawing.Size(64, 18);
+			this.labelPenResource.Size = new System.Drawing.Size(80, 18);
 			// 
 			// mainMenu
 			// 
@@ -212,8 +212,8 @@ namespace GalroRen
 			// labelPcid
 			// 
 			this.labelPcid.Font = new System.Drawing.Font("Microsoft Sans Serif", 9.75F, System.Drawing.FontStyle.Bold);
-			this.labelPcid.Location = new System.Drawing.Point(80, 8);
-			this.labelPcid.Size = new System.Drawing.Size(56, 18);
+			this.labelPcid.Location = new System.Drawing.Point(96, 8);
+			this.labelPcid.Size = new System.Drawing.Size(80, 18);
 			// 
 			// cmbPcIds
 			// 

@@ -130,14 +130,14 @@ namespace GalroRen
             // labelPcid
             // 
             this.labelPcid.Font = new System.Drawing.Font("Microsoft Sans Serif", 9.75F, System.Drawing.FontStyle.Bold);
-            this.labelPcid.Location = new System.Drawing.Point(72, 16);
-            this.labelPcid.Size = new System.Drawing.Size(56, 20);
+            this.labelPcid.Location = new System.Drawing.Point(104, 16);
+            this.labelPcid.Size = new System.Drawing.Size(80, 20);
             // 
             // labelPen
             // 
             this.labelPen.Font = new System.Drawing.Font("Microsoft Sans Serif", 9.75F, System.Drawing.FontStyle.Bold);
             this.labelPen.Location = new System.Drawing.Point(16, 16);
-            this.labelPen.Size = new System.Drawing.Size(48, 20);
+            this.labelPen.Size = new System.Drawing.Size(80, 20);
             // 
             // cbMoveToPcid
             // 
