@@ -22,8 +22,7 @@ namespace GalroRen.Tests
 		public void ARightClickOnAnotherPensCellOpensTheDialogForThatPen()
 		{
 			ChoosePen(3);
-			System.Drawing.Rectangle cell = ((DataGridView)grid).GetCellDisplayRectangle(1, 6, false);
-			ClickAt(cell.Right - 5, cell.Y + 5, MouseButtons.Right);
+			ClickOnCell(6, 1, MouseButtons.Right);
 			string shown = null;
 			Ui.OnDialog<DeadPigForm>(d => shown = Ui.Get<Label>(d, "labelPen").Text + Ui.Get<Label>(d, "labelResourceData").Text);
 			Ui.Click(penGrid, "menuItemDeadPig");

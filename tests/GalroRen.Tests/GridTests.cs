@@ -52,8 +52,13 @@ namespace GalroRen.Tests
 		{
 			DataGridView view = grid;
 			view.CurrentCell = view.Rows[1].Cells[col];
-			System.Drawing.Rectangle cell = view.GetCellDisplayRectangle(col, 1, false);
-			ClickAt(cell.Right - 5, cell.Y + 5);
+			ClickOnCell(1, col);
+		}
+
+		protected void ClickOnCell(int row, int col, MouseButtons button = MouseButtons.Left)
+		{
+			System.Drawing.Rectangle cell = ((DataGridView)grid).GetCellDisplayRectangle(col, row, false);
+			ClickAt(cell.Right - 5, cell.Y + 5, button);
 		}
 
 		protected void ChooseSection(int section)
