@@ -57,9 +57,7 @@ namespace Model
 
 
 				//Tjek om navnet indeholder illegale karakterer
-				string s = value.Trim(GlobalSettings.IllegalCharacters);
-
-				if ( s.Length < value.Length)
+				if ( value.IndexOfAny(GlobalSettings.IllegalCharacters) >= 0)
 				{
 					throw new DataValidatingException("Illegal characters in name.");
 				}

@@ -90,8 +90,11 @@ namespace GalroRen.Tests
 				Ui.Type(d, "textBoxSowId", "S00302");
 				Ui.Click(d, "buttonAddSow");
 				refused = Ui.Get<Label>(d, "labelError").Text;
+				Ui.Type(d, "textBoxSowId", "S0=99");
+				Ui.Click(d, "buttonAddSow");
 			});
 			Ui.Click(penGrid, "menuItemAddSow");
+			Assert.Null(PenHolder.Instance.CheckSow("S0=99"));
 			Assert.Equal(SOW_EVENT.INSERT, PenHolder.Instance.GetSow("S00999").SowEvent);
 			Assert.Equal(2, PenInColumn(1).NoOfSows);
 			Assert.Equal("Sow exists, please choose another sow. 302.", refused);

@@ -119,6 +119,8 @@ namespace GalroRen.Tests
 			Assert.Equal("103", grid[1, 3].ToString());
 			TypeInto(3, 3, "many");
 			Assert.Equal("23", grid[3, 3].ToString());
+			TypeInto(2, 3, "Wea;ner");
+			Assert.Equal("Weaner 3", grid[2, 3]);
 			TypeInto(6, 3, "1000");
 			Assert.Equal(33, PenInColumn(3).NoOfPigs);
 			Assert.Empty(PenHolder.Instance.GetModifiedPens());
