@@ -445,8 +445,8 @@ namespace GalroRen
 		}
 
 		/// <summary>
-		/// Reverses this pen's pig moves. For each pig-move log, the target pen loses the moved
-		/// pigs and the source pen gets them back. Returns false on any exception so the caller can
+		/// Reverses the pig moves out of and into this pen. For each pig-move log, the target pen
+		/// loses the moved pigs and the source pen gets them back. Returns false on any exception so the caller can
 		/// show an error.
 		/// </summary>
 		private bool CheckPenLogsAndReplacePens()
@@ -463,7 +463,7 @@ namespace GalroRen
 				{
 					foreach (PenLog penLog in penLogs)
 					{
-						if (penLog.PenId == this.pen.Id)
+						if (penLog.PenId == this.pen.Id || penLog.MovedToId == this.pen.Id)
 						{
 							if (penLog.MovedToId != 0)
 							{
@@ -709,7 +709,8 @@ namespace GalroRen
 		/// <summary>
 		/// Gives the average weight after adding or removing moved pigs, rounded to one decimal.
 		/// For example, 10 pigs at 30 with 5 pigs at 20 added gives (300 + 100) / 15 = 26.7.
-		/// Removing those same 5 pigs gives (300 - 100) / 5 = 40.
+		/// Removing those same 5 pigs gives (300 - 100) / 5 = 40. A pen left empty gets 0, as in
+		/// MovePigForm.
 		/// </summary>
 		private void CalculateNewWeight(Pen pen, PenLog penLog, bool subtractPigs)
 		{
@@ -719,7 +720,10 @@ namespace GalroRen
 
 			if (subtractPigs)
 			{
-				newWeight = (totalWeight - moveWeight) / (pen.NoOfPigs - penLog.NoOfMoved);
+				if (pen.NoOfPigs - penLog.NoOfMoved > 0)
+				{
+					newWeight = (totalWeight - moveWeight) / (pen.NoOfPigs - penLog.NoOfMoved);
+				}
 			}
 			else
 			{

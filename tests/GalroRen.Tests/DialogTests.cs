@@ -33,15 +33,7 @@ namespace GalroRen.Tests
 		public void MovedPigsLeaveOnePenForAnother()
 		{
 			ChoosePen(1);
-			Ui.OnDialog<MovePigForm>(d =>
-			{
-				Ui.Type(d, "textBoxPenTarget", "102");
-				Ui.Click(d, "buttonShowDataTarget");
-				Ui.Type(d, "textBoxNumOfPigs", "2");
-				Ui.Type(d, "textBoxWeight", "9.5");
-				Ui.Click(d, "buttonMovePigs");
-			});
-			Ui.Click(penGrid, "menuItemMovePig");
+			MovePigs("102", "2", "9.5");
 			Assert.Equal(29, PenInColumn(1).NoOfPigs);
 			Assert.Equal(34, PenInColumn(2).NoOfPigs);
 			Assert.Single(PenLogHolder.Instance.PenLogList);

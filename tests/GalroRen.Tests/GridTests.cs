@@ -79,6 +79,19 @@ namespace GalroRen.Tests
 			Ui.Click(penGrid, "menuItemDeadPig");
 		}
 
+		protected void MovePigs(string targetPen, string count, string weight)
+		{
+			Ui.OnDialog<MovePigForm>(d =>
+			{
+				Ui.Type(d, "textBoxPenTarget", targetPen);
+				Ui.Click(d, "buttonShowDataTarget");
+				Ui.Type(d, "textBoxNumOfPigs", count);
+				Ui.Type(d, "textBoxWeight", weight);
+				Ui.Click(d, "buttonMovePigs");
+			});
+			Ui.Click(penGrid, "menuItemMovePig");
+		}
+
 		protected Pen PenInColumn(int col)
 		{
 			return PenHolder.Instance.GetPen(((GridKey)grid.GetData(0, col)).UID);

@@ -84,6 +84,23 @@ namespace GalroRen.Tests
 		}
 
 		[Fact]
+		public void UndoOfAPigMoveGivesThePigsBackToBothPens()
+		{
+			ChoosePen(1);
+			MovePigs("102", "2", "9.5");
+			Undo("buttonDeleteSinglePenOK", "textBoxPenId", "102");
+			Assert.Equal(31, PenHolder.Instance.GetPen(1101).NoOfPigs);
+			Assert.Equal(32, PenHolder.Instance.GetPen(1102).NoOfPigs);
+			Assert.Empty(PenLogHolder.Instance.PenLogList);
+
+			// Pen 301 is empty before the move, and empty again after its undo.
+			MovePigs("301", "2", "9.55");
+			Undo("buttonDeleteSinglePenOK", "textBoxPenId", "101");
+			Pen emptied = PenHolder.Instance.GetPen(2301);
+			Assert.Equal(new object[] { 0, 0.0 }, new object[] { emptied.NoOfPigs, emptied.Weight });
+		}
+
+		[Fact]
 		public void UndoOnePenOrOneSowLeavesTheOtherChanges()
 		{
 			TypeInto(6, 1, "20");
