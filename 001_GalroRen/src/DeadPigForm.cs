@@ -231,9 +231,10 @@ namespace GalroRen
 				numOfRemovedPigs = System.Convert.ToInt32(textBoxNumOfPigs.Text);
 				double removedPigWeight = GeneralFunctions.ConvertStringToDouble(textBoxWeight.Text);
 				
-				// Check if the removed amount is < the updated amount and > 0 and the weight is not too big
+				// Check if the removed amount is < the updated amount and > 0 and the weight is not negative or too big
 				if((numOfRemovedPigs <= resourcePen.NoOfPigs) &&
 				   (numOfRemovedPigs > 0) &&
+				   (removedPigWeight >= 0) &&
 				   (removedPigWeight <= 999.9))
 				{
 					// Calculated new weight

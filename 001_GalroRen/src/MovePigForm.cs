@@ -264,10 +264,11 @@ namespace GalroRen
 						// Pen ids are looked up together with a node id because the same pen
 						// number can exist on more than one node.
 						targetPen = PenHolder.Instance.GetPen( penIdTarget, chosenPcid);
-						// A pen with a zero SectionId or Id counts as not found. The target is
+						// A pen with a zero SectionId or Id counts as not found, and the source
+						// pen itself is no target. The target is
 						// then reset to an empty pen, so the Id check in ButtonMovePigs_Click
 						// blocks the move.
-						if( targetPen.SectionId > 0 && targetPen.Id > 0)
+						if( targetPen.SectionId > 0 && targetPen.Id > 0 && targetPen != resourcePen)
 						{
 							labelFootTarget.Text = LanguageHolder.Instance.MovePigForm_Info_Label_BeforeRemoval_ChosenPenSentence + "\n";
 							labelFootTargetData.Text = ": " + targetPen.Id + "\n";
@@ -341,9 +342,9 @@ namespace GalroRen
 					&& textBoxNumOfPigs.Text != LanguageHolder.Instance.MovePigForm_TargetPen_NoPenChosen_TextBox)
 				{
 					// The number of pigs must be between 1 and the source pen's count, and the
-					// entered weight may be at most 999.9 kg. A count that does not parse throws
+					// entered weight between 0 and 999.9 kg. A count that does not parse throws
 					// and is handled by the catch below, which resets the count box.
-					if( numOfMovedPigs <= resourcePen.NoOfPigs && numOfMovedPigs > 0 && movingWeight <= 999.9)
+					if( numOfMovedPigs <= resourcePen.NoOfPigs && numOfMovedPigs > 0 && movingWeight >= 0 && movingWeight <= 999.9)
 					{
 						double resourceTotalWeight = resourcePen.NoOfPigs * resourcePen.Weight;
 						double targetTotalWeight = targetPen.NoOfPigs * targetPen.Weight;
@@ -506,10 +507,13 @@ namespace GalroRen
 
 		/// <summary>
 		/// As the target pen number is typed, the node combo box is filled with the nodes that have
-		/// that pen. Non-numeric or zero text clears the list.
+		/// that pen. Non-numeric or zero text clears the list. The pen shown before is no longer
+		/// the target, so moving waits until the new one is shown.
 		/// </summary>
 		private void textBoxPenTarget_TextChanged(object sender, System.EventArgs e)
 		{
+			targetPen = new Model.Pen();
+			buttonMovePigs.Enabled = false;
 			int pennr = 0;
 			try
 			{

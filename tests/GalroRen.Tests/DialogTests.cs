@@ -40,6 +40,23 @@ namespace GalroRen.Tests
 		}
 
 		[Fact]
+		public void ARetypedTargetPenMustBeShownBeforePigsMove()
+		{
+			ChoosePen(1);
+			Ui.OnDialog<MovePigForm>(d =>
+			{
+				Ui.Type(d, "textBoxPenTarget", "102");
+				Ui.Click(d, "buttonShowDataTarget");
+				Ui.Type(d, "textBoxPenTarget", "103");
+				Ui.Type(d, "textBoxNumOfPigs", "2");
+				Ui.Click(d, "buttonMovePigs");
+			});
+			Ui.Click(penGrid, "menuItemMovePig");
+			Assert.Equal(new[] { 31, 32, 33 }, new[] { PenInColumn(1).NoOfPigs, PenInColumn(2).NoOfPigs, PenInColumn(3).NoOfPigs });
+			Assert.Empty(PenLogHolder.Instance.PenLogList);
+		}
+
+		[Fact]
 		public void ChoosingASectionShowsItsPens()
 		{
 			ChooseSection(2);
