@@ -82,22 +82,18 @@ namespace GalroRen
 		}
 
 		/// <summary>
-		/// Method to save the usernames and passwords.
+		/// Method to save the usernames and passwords. A failure reaches the caller, and the file
+		/// is closed either way.
 		/// </summary>
 		/// <param name="userdata">string</param>
 		public void SaveUserData(string userdata)
 		{
-			try
+			Encrypter crypter = new Encrypter();
+			string savedata = crypter.EncryptString(userdata, cryptKey);
+			using (var writer = new StreamWriter(this.userdataFilePath))
 			{
-				Encrypter crypter = new Encrypter();
-				string savedata = crypter.EncryptString(userdata, cryptKey);
-				var writer = new StreamWriter(this.userdataFilePath);
 				writer.Write(savedata);
 				writer.Flush();
-				writer.Close();
-			}
-			catch(Exception)
-			{
 			}
 		}
 
@@ -127,9 +123,11 @@ namespace GalroRen
 			{
 				if (File.Exists(this.userdataFilePath))
 				{
-					var reader = new StreamReader(this.userdataFilePath);
-					var decryptThis = reader.ReadToEnd();
-					reader.Close();
+					string decryptThis;
+					using (var reader = new StreamReader(this.userdataFilePath))
+					{
+						decryptThis = reader.ReadToEnd();
+					}
 					var crypter = new Encrypter();
 					var decryptedData = crypter.Decrypt(decryptThis, cryptKey);
 					ArrayList users = new ArrayList();
