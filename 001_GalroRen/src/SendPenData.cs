@@ -754,17 +754,20 @@ namespace GalroRen
 
 		/// <summary>
 		/// Runs on its own thread and loops until stopBlinking is set. The header is hidden for 200
-		/// ms and shown for 500 ms.
+		/// ms and shown for 500 ms; the label belongs to the form's thread, so each change is
+		/// handed to it once the form's window exists.
 		/// </summary>
 		private void LabelBlinker()
 		{
 			while (!this.stopBlinking)
 			{
-				this.labelWarningHeader.Visible = false;
+				if (this.IsHandleCreated)
+					this.BeginInvoke((MethodInvoker)delegate { this.labelWarningHeader.Visible = false; });
 
 				System.Threading.Thread.Sleep(200);
 
-				this.labelWarningHeader.Visible = true;
+				if (this.IsHandleCreated)
+					this.BeginInvoke((MethodInvoker)delegate { this.labelWarningHeader.Visible = true; });
 
 				// This check skips the final wait so the loop ends sooner once stopping is
 				// requested.
