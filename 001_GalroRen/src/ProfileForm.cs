@@ -537,9 +537,8 @@ namespace GalroRen
 
                 //Picks up the current profile and sets the attributecolumns to all
                 Model.ProfileSetting cp = ProfileHolder.Instance.GetProfileSetting(currentProfile);
-                // The profile now holds the holder's list object itself, not a copy. Later add,
-                // remove or reorder on this profile changes that shared list too, and so does a
-                // profile switch that reloads the full list from it.
+                // The holder hands out a fresh copy of its list, so later add, remove or reorder
+                // on this profile leaves the holder's columns and the other profiles alone.
                 cp.AttributeColumns = AttributeColumnHolder.Instance.AttributeColumnList;
 
                 //Clears all lists

@@ -81,7 +81,7 @@ namespace GalroRen
             // SelectPcIdForm
             // 
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedToolWindow;
-            this.ClientSize = new System.Drawing.Size(4, 0);
+            this.ClientSize = new System.Drawing.Size(240, 128);
             this.ControlBox = false;
             this.Controls.Add(this.btnCancel);
             this.Controls.Add(this.btnOk);
