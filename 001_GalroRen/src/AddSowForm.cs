@@ -253,7 +253,8 @@ namespace GalroRen
 									// Read the sows in selected pen from user tables in memory
 									this.sowsInPen = PenHolder.Instance.GetAllSowsInAPen(currentPen.Id, currentPen.NodeId);
 										
-									foreach ( Sow sowIn in sowsInPen ) 
+									// Sorted as in showSows.
+									foreach ( Sow sowIn in PenHolder.SortSows( sowsInPen ) ) 
 									{
 										if (sowIn.SowEvent != Model.SOW_EVENT.DELETE) 
 										{

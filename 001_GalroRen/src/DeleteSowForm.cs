@@ -182,10 +182,9 @@ namespace GalroRen {
 
                     try {
                         listBoxSows.Items.Clear();
-                        // This refill is not sorted, so its order can differ from the first fill
-                        // in showSows.
+                        // This refill is sorted as the first fill in showSows.
                         this.sowsInPen = PenHolder.Instance.GetAllSowsInAPen(currentPen.Id, currentPen.NodeId);
-                        foreach (Sow sow in this.sowsInPen) {
+                        foreach (Sow sow in PenHolder.SortSows(this.sowsInPen)) {
                             if (sow.SowEvent != SOW_EVENT.DELETE) {
                                 listBoxSows.Items.Add(sow.Id);
                             }

@@ -99,7 +99,7 @@ namespace GalroRen
         public static double MathRound(double val, int decimals)
         {
             double power = Math.Pow(10, decimals);
-            int x = (int)((val * power) + .5);
+            double x = Math.Floor((val * power) + .5);
             return x / power;
         }//MathRound
 

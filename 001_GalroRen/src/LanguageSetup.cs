@@ -203,6 +203,7 @@ namespace GalroRen
 					// Appends rather than overwrites, keeping any text already in the info label.
 					this.DisplayMessage(LanguageHolder.Instance.LanguageSetup_Info_Label_NoChangeSentence, false);
 					this.comboBoxLanguage.Text = currentLanguage;
+					Cursor.Current = Cursors.Default;
 					//
 					// enable Losing Focus events
 					//

@@ -267,11 +267,10 @@ namespace GalroRen
                                     {
                                         this.listBoxSows.Items.Clear();
                                         // Re-reads the source pen after the sow's PenId and NodeId
-                                        // were changed above. This refill keeps the order
-                                        // PenHolder returns and does not call SortSows.
+                                        // were changed above, sorted as in showSows.
                                         this.sowsInPen = PenHolder.Instance.GetAllSowsInAPen(this.currentPen.Id, this.currentPen.NodeId);
 
-                                        foreach (Sow sow in this.sowsInPen)
+                                        foreach (Sow sow in PenHolder.SortSows(this.sowsInPen))
                                         {
                                             if (sow.SowEvent != SOW_EVENT.DELETE)
                                             {
