@@ -86,6 +86,7 @@ namespace GalroRen
 				string msg = reader.ReadString();
 				if(msg!="StartPDA_OK")
 				{
+                    CloseConnection();
                     loginForm.DisplayMessage(LanguageHolder.Instance.Login_Info_Label_WrongScenarioSentence, true);
                     return false;
 				}
@@ -97,12 +98,14 @@ namespace GalroRen
                 msg = reader.ReadString();
                 if (msg == "ObdeNix_SucceedFalse_Error")
                 {
+                    CloseConnection();
                     loginForm.DisplayMessage(LanguageHolder.Instance.Login_Info_Label_ObdeNixSucceededFalseErrorSentence, true);
                     System.Threading.Thread.Sleep(2000);
                     return false;
                 }
                 else if (msg == "ObdeNix_NotOnLine_Error")
                 {
+                    CloseConnection();
                     loginForm.DisplayMessage(LanguageHolder.Instance.Login_Info_Label_ObdeNixNotOnlineErrorSentence, true);
                     System.Threading.Thread.Sleep(2000);
                     return false;
@@ -117,6 +120,7 @@ namespace GalroRen
                 //and try to connect
                 if (!UserDataHolder.Instance.CheckUserData(userName,password, loginForm.PasswordVerificationIsOn))
 				{
+                    CloseConnection();
                     loginForm.DisplayMessage(LanguageHolder.Instance.Login_Info_Label_UserDeniedSentence, true);
                     System.Threading.Thread.Sleep(2000);
                     return false;
@@ -191,6 +195,7 @@ namespace GalroRen
             }//try 
             catch (Exception)
             {
+                CloseConnection();
                 return false;
             }
         }//CheckIpAddress
@@ -280,6 +285,7 @@ namespace GalroRen
 					else //We had no pens to send...
 					{
 						writer.Write("NoPens");
+					CloseConnection();
 
 						sendPenDataForm.DisplayMessage(LanguageHolder.Instance.SendPenData_Info_Label_TransferCompletePenSentence, false);
 					}
@@ -384,6 +390,7 @@ namespace GalroRen
 				else //We had no penLogs to send...
 				{
 					writer.Write("NoPenLogs");
+					CloseConnection();
 
 					sendPenDataForm.DisplayMessage(LanguageHolder.Instance.SendPenData_Info_Label_TransferCompletePenLogSentence, false);
 				}
@@ -499,6 +506,7 @@ namespace GalroRen
 				else //We had no sows to send...
 				{
 					writer.Write("NoSows");
+					CloseConnection();
 
 					sendPenDataForm.DisplayMessage(LanguageHolder.Instance.SendPenData_Info_Label_TransferCompleteSowSentence, false);
 				}
@@ -555,6 +563,7 @@ namespace GalroRen
 				string msg = reader.ReadString();
 				if(msg!="GetLanguage_OK")
 				{
+                    CloseConnection();
                     languageSetup.DisplayMessage(LanguageHolder.Instance.LanguageSetup_Info_Label_WrongScenarioSentence, true);
 					return false;
 				}
@@ -567,6 +576,7 @@ namespace GalroRen
 				msg = reader.ReadString();
 				if(msg!="Code_OK")
 				{
+                    CloseConnection();
                     languageSetup.DisplayMessage(LanguageHolder.Instance.LanguageSetup_Info_Label_FindLanguageSentence, true);
 					return false;
 				}
@@ -618,6 +628,7 @@ namespace GalroRen
 				string msg = reader.ReadString();
 				if(msg!="GetLanguage_OK")
 				{				
+					CloseConnection();
 					return false;
 				}
 
@@ -626,6 +637,7 @@ namespace GalroRen
 				msg = reader.ReadString();
 				if(msg!="Code_OK")
 				{				
+					CloseConnection();
 					return false;
 				}
 
@@ -673,6 +685,7 @@ namespace GalroRen
 				string msg = reader.ReadString();
 				if(msg!="GetAllLanguages_OK")
 				{
+					CloseConnection();
 					languageSetup.DisplayMessage("The server returned wrong scenario!", true);
 					return false;
 				}
@@ -705,9 +718,13 @@ namespace GalroRen
 		{
 			try
 			{
-				reader.Close();
-				writer.Close();
-				stream.Close();
+				// Before the first connection only tcpClient is set.
+				if (reader != null)
+					reader.Close();
+				if (writer != null)
+					writer.Close();
+				if (stream != null)
+					stream.Close();
 				tcpClient.Close();
 			}
 			catch(Exception)

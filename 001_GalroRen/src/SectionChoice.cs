@@ -138,10 +138,9 @@ namespace GalroRen
         {
             System.Windows.Forms.Cursor.Current = Cursors.WaitCursor; 
             string item =(string)comboBox.Items[comboBox.SelectedIndex];
-            // Parses the last two characters of the row as the section id. This assumes ids of at
-            // least two digits, or that the character before a one-digit id (the space) still
-            // parses; for example, "Section 12" gives 12.
-            gridOwner.ShowData(Convert.ToInt32(item.Substring(item.Length-2,2)));
+            // Parses the text after the last space of the row as the section id; for example,
+            // "Section 123" gives 123.
+            gridOwner.ShowData(Convert.ToInt32(item.Substring(item.LastIndexOf(' ')+1)));
 
             this.Close();
         }
