@@ -446,8 +446,8 @@ namespace GalroRen
 
 		/// <summary>
 		/// Reverses the pig moves out of and into this pen. For each pig-move log, the target pen
-		/// loses the moved pigs and the source pen gets them back. Returns false on any exception so the caller can
-		/// show an error.
+		/// loses the moved pigs and the source pen gets them back. Returns false on any exception
+		/// so the caller can show an error.
 		/// </summary>
 		private bool CheckPenLogsAndReplacePens()
 		{
