@@ -714,8 +714,8 @@ namespace GalroRen
 		/// </summary>
 		private void CalculateNewWeight(Pen pen, PenLog penLog, bool subtractPigs)
 		{
-			double totalWeight = (double)pen.NoOfPigs * pen.Weight;
-			double moveWeight = (double)penLog.NoOfMoved * penLog.AvgWeightMoved;
+			double totalWeight = pen.NoOfPigs * pen.Weight;
+			double moveWeight = penLog.NoOfMoved * penLog.AvgWeightMoved;
 			double newWeight = 0;
 
 			if (subtractPigs)

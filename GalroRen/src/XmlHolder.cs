@@ -256,7 +256,7 @@ namespace GalroRen
 
 		private XmlElement GetElement(string name)
 		{
-			return (XmlElement)settings.DocumentElement[name];
+			return settings.DocumentElement[name];
 		}
 
 		private XmlElement FindUserLanguage(string userName)

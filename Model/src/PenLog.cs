@@ -286,9 +286,8 @@ namespace Model
 				tmpResult += TimeStamp;
 
 			}
-			catch(Exception exp)
+			catch(Exception)
 			{
-				exp = exp;
 			}
 
 			return tmpResult;
